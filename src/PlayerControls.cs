@@ -43,13 +43,13 @@ public class PlayerControls : MonoBehaviour {
 
 		//Check for first or third person levels and enable components dependent on target
 		int levelId = PlayerPrefs.GetInt ("LevelId", 0);
-		// Levels 1-3, 6, 8, 9 and 11-14 are third person; 4, 5, 7, 10 and 15 are first person. Any
-		// other id, including the default 0, enables neither set.
-		if (levelId == 1 || levelId == 2 || levelId == 3 || levelId == 6 || levelId == 8 ||
-		    levelId == 9 || levelId == 11 || levelId == 12 || levelId == 13 || levelId == 14) {
+		// The riding levels 1, 9, 13 and 14 are third person; 2-8, 10-12 and 15 are first person.
+		// Any other id, including the default 0, enables neither set.
+		if (levelId == 1 || levelId == 9 || levelId == 13 || levelId == 14) {
 			EnableThirdPerson ();
 
-		} else if (levelId == 4 || levelId == 5 || levelId == 7 || levelId == 10 || levelId == 15) {
+		} else if (levelId == 2 || levelId == 3 || levelId == 4 || levelId == 5 || levelId == 6 || levelId == 7 ||
+		    levelId == 8 || levelId == 10 || levelId == 11 || levelId == 12 || levelId == 15) {
 			EnableFirstPerson ();
 		}
 
