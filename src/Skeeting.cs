@@ -50,7 +50,7 @@ public class Skeeting : MonoBehaviour {
 						StartCoroutine (WaitForLevelComplete ());
 					}
 
-				} else if (PlayerPrefs.GetInt ("LevelId", 0) == 6) {
+				} else if (PlayerPrefs.GetInt ("LevelId", 0) == 11) {
 					if (Hits.currentHits >= 6) {
 						StartCoroutine (WaitForLevelComplete ());
 					}
