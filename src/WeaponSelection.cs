@@ -149,24 +149,34 @@ public class WeaponSelection : MonoBehaviour {
 
 	//Unlock items via yes button
 	public void OnYes () {
-		// This unlocks both the shotgun and the rifle. The score rises by 24000 and then 33000,
-		// 57000 in total.
-		PlayerPrefs.SetInt ("UnlockShotGun", 1);
+		// Unlocks the weapon the popup was opened for: the shotgun costs 24000 points and the rifle
+		// 33000. With fewer points, the enoughPoints popup shows and nothing is spent.
+		if (setItemToUnlock.Contains ("ShotGun")) {
+			if (PlayerPrefs.GetInt ("TotalScore", 0) >= 24000) {
+				PlayerPrefs.SetInt ("UnlockShotGun", 1);
 
-		//Set shotgun as new unlocked weapon, add points and close popup
-		SetDefaultWeapon ();
-		unlockItem.SetActive (false);
-		// The score is re-read from prefs each time, so the two additions stack.
-		PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore", 0) + 24000);
-		score.text = PlayerPrefs.GetInt ("TotalScore", 0).ToString ();
+				//Set shotgun as new unlocked weapon, take its points and close popup
+				SetDefaultWeapon ();
+				unlockItem.SetActive (false);
+				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore", 0) - 24000);
+				score.text = PlayerPrefs.GetInt ("TotalScore", 0).ToString ();
+			} else {
+				enoughPoints.SetActive (true);
+			}
 
-		PlayerPrefs.SetInt ("UnlockRifle", 1);
+		} else if (setItemToUnlock.Contains ("Rifle")) {
+			if (PlayerPrefs.GetInt ("TotalScore", 0) >= 33000) {
+				PlayerPrefs.SetInt ("UnlockRifle", 1);
 
-		//Set rifle as new unlocked weapon, add points and close popup
-		SetDefaultWeapon ();
-		unlockItem.SetActive (false);
-		PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore", 0) + 33000);
-		score.text = PlayerPrefs.GetInt ("TotalScore", 0).ToString ();
+				//Set rifle as new unlocked weapon, take its points and close popup
+				SetDefaultWeapon ();
+				unlockItem.SetActive (false);
+				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore", 0) - 33000);
+				score.text = PlayerPrefs.GetInt ("TotalScore", 0).ToString ();
+			} else {
+				enoughPoints.SetActive (true);
+			}
+		}
 	}
 
 	//Unlock weapon iap button
