@@ -37,9 +37,9 @@ public class LevelCompleted : MonoBehaviour
         {
             MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
         }
-        // Clearing the highest unlocked level opens the next one, and replaying an earlier level
-        // changes nothing. Example: LevelId 4 with UnlockedLevel 4 gives 5.
-        if (PlayerPrefs.GetInt("LevelId", 0) == PlayerPrefs.GetInt("UnlockedLevel", 0))
+        // Clearing the highest unlocked level opens the next one, up to the last level 15, and
+        // replaying an earlier level changes nothing. Example: LevelId 4 with UnlockedLevel 4 gives 5.
+        if (PlayerPrefs.GetInt("LevelId", 0) == PlayerPrefs.GetInt("UnlockedLevel", 0) && PlayerPrefs.GetInt("UnlockedLevel", 0) < 15)
         {
             PlayerPrefs.SetInt("UnlockedLevel", PlayerPrefs.GetInt("UnlockedLevel", 0) + 1);
         }

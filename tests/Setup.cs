@@ -68,6 +68,13 @@ public static class Game
         return sprite ? sprite.name : null;
     }
 
+    // The stars image of a level button on the level screen.
+    public static string LevelStars(int level)
+    {
+        Sprite sprite = Find(level.ToString()).transform.GetChild(1).GetComponent<Image>().sprite;
+        return sprite ? sprite.name : null;
+    }
+
     public static int Pref(string key)
     {
         return PlayerPrefs.GetInt(key);
