@@ -262,7 +262,7 @@ public static class Scenes
         {
             first = Add("Target", group);
         }
-        first.transform.position = new Vector3(level * 10f, 0f, 20f);
+        first.transform.position = new Vector3(level * 10f + 5f, 3f, 20f);
 
         GameObject checkPoint = Hidden(Add("CheckPoint" + level, objective.checkPoints));
         checkPoint.transform.position = new Vector3(level * 10f, 0f, 0f);

@@ -31,8 +31,29 @@ public static class Game
     public static void Mission(int level, params (string Key, int Value)[] prefs)
     {
         Load(4, [("LevelId", level), ("CharacterId", 1), ("UnlockPistol", 1), ("WeaponId", 1), .. prefs]);
+        Go();
+    }
+
+    // Waits out the longest briefing, then presses Go.
+    public static void Go()
+    {
         EngineHost.Run(9f);
         Click("Go");
+    }
+
+    public static void Hit(int times)
+    {
+        for (int i = 0; i < times; i++)
+        {
+            Player.Hit();
+        }
+    }
+
+    // Every target hit, then the two seconds before the level complete panel.
+    public static void Win()
+    {
+        Hit(Hits.totalHits - Hits.currentHits);
+        EngineHost.Run(2.1f);
     }
 
     public static void Click(string name)
@@ -80,7 +101,7 @@ public static class Game
         return PlayerPrefs.GetInt(key);
     }
 
-    public static int Scene
+    public static int LoadedScene
     {
         get { return SceneManager.GetActiveScene().buildIndex; }
     }

@@ -4,27 +4,51 @@ using static Game;
 
 public class SkeetTests
 {
-    private static void HitTimes(int count)
+    [Fact]
+    public void SkeetsFlyOneAtATimeAndThreeHitsCompleteLevelSix()
     {
-        for (int i = 0; i < count; i++)
-        {
-            Player.Hit();
-        }
+        Mission(6);
+        Assert.NotNull(Find("Skeet1"));
+        Assert.Null(Find("Skeet2"));
+        Vector3 start = Find("Skeet1").transform.position;
+        Wait(1f);
+        Assert.NotEqual(start, Find("Skeet1").transform.position);
+        Wait(6f);
+        Assert.Null(Find("Skeet1"));
+        Assert.NotNull(Find("Skeet2"));
+        Hit(3);
+        Wait(4 * 7f - 7f + 1.2f);
+        Assert.Null(Find("LevelComplete"));
+        Wait(7f);
+        Assert.NotNull(Find("LevelComplete"));
+        Assert.Equal("OneStar", Sprite("Stars"));
     }
 
     [Fact]
     public void SecondSkeetLevelCompletesAtSixOfEight()
     {
         Mission(11);
-        HitTimes(6);
+        Hit(6);
         Wait(8 * 7f + 1.5f);
         Assert.NotNull(Find("LevelComplete"));
         Assert.Equal("OneStar", Sprite("Stars"));
         Assert.Equal("1000", Text("LevelScoreText"));
 
         Mission(11);
-        HitTimes(5);
+        Hit(5);
         Wait(8 * 7f + 1.5f);
         Assert.Null(Find("LevelComplete"));
+    }
+
+    [Fact]
+    public void BottlesPassAtSixHits()
+    {
+        foreach ((int hits, string panel) in new[] { (6, "LevelComplete"), (5, "LevelFailed") })
+        {
+            Mission(12);
+            Hit(hits);
+            Wait(8 * 4f + 1.2f);
+            Assert.NotNull(Find(panel));
+        }
     }
 }
