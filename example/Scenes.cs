@@ -307,12 +307,7 @@ public static class Scenes
 
     private static GameObject UI(string name, GameObject parent, params Type[] components)
     {
-        GameObject gameObject = Add(name, parent, typeof(RectTransform));
-        foreach (Type type in components)
-        {
-            gameObject.AddComponent(type);
-        }
-        return gameObject;
+        return Add(name, parent, [typeof(RectTransform), .. components]);
     }
 
     private static GameObject Hidden(GameObject gameObject)

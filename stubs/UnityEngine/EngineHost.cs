@@ -77,10 +77,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            objects.Clear();
-            behaviours.Clear();
-            coroutines.Clear();
-            invokes.Clear();
+            DestroyScene();
             keys.Clear();
             axes.Clear();
             PlayerPrefs.DeleteAll();
@@ -118,7 +115,7 @@ namespace UnityEngine
                 if (invokes.Contains(invoke) && now >= invoke.next - Epsilon)
                 {
                     invoke.next += invoke.rate;
-                    Call(() => invoke.owner.GetType().GetMethod(invoke.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(invoke.owner, null));
+                    invoke.owner.Send(invoke.method);
                 }
             }
             Send("LateUpdate");
@@ -145,15 +142,21 @@ namespace UnityEngine
         private static void Load(int buildIndex)
         {
             pendingScene = -1;
-            objects.Clear();
-            behaviours.Clear();
-            coroutines.Clear();
-            invokes.Clear();
+            DestroyScene();
             loadedScene = buildIndex;
             building = true;
             scenes[buildIndex]();
             building = false;
             Awaken(objects.FindAll(o => o.activeInHierarchy));
+        }
+
+        // The loaded scene's objects go, with their behaviours, coroutines and invokes.
+        private static void DestroyScene()
+        {
+            objects.Clear();
+            behaviours.Clear();
+            coroutines.Clear();
+            invokes.Clear();
         }
 
         internal static bool HasScene(int buildIndex)
