@@ -140,6 +140,12 @@ public class BullsEye : MonoBehaviour
 	IEnumerator WaitForLevelComplete()
 	{
 		yield return new WaitForSeconds(2f);
+		// Update starts one of these on each frame of the wait, and DisableScore can complete the
+		// level in the same frame, so only the first to finish shows the panel and scores.
+		if(levelComplete.activeSelf==true)
+		{
+			yield break;
+		}
 		Time.timeScale=0;
 		levelComplete.SetActive(true);
 		SetStars(PlayerPrefs.GetInt("LevelId", 0));

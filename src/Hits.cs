@@ -328,6 +328,12 @@ public class Hits : MonoBehaviour
     {
         //hold the coroutine for 2 seconds
         yield return new WaitForSeconds(2);
+        // Update starts one of these on each frame of the wait, and the ammo check can start
+        // another in the same frame, so only the first to finish shows the panel and scores.
+        if (levelComplete.activeSelf)
+        {
+            yield break;
+        }
         // The freeze comes after the wait because WaitForSeconds counts scaled time. Setting
         // timeScale to 0 before the yield would stall the coroutine.
         Time.timeScale = 0;

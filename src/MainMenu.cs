@@ -39,9 +39,8 @@ public class MainMenu : MonoBehaviour
 
     private void Update()
     {
-        // GetKey is true on every frame the key is held, so the ad call repeats while Escape stays
-        // down.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame the key goes down, so the ad shows once a press.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             if (PlayerPrefs.GetInt("RemoveAds", 0) == 0)
             {

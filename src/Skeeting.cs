@@ -48,11 +48,15 @@ public class Skeeting : MonoBehaviour {
 				if (PlayerPrefs.GetInt ("LevelId", 0) == 6) {
 					if (Hits.currentHits >= 3) {
 						StartCoroutine (WaitForLevelComplete ());
+					} else {
+						StartCoroutine (WaitForLevelFail ());
 					}
 
 				} else if (PlayerPrefs.GetInt ("LevelId", 0) == 11) {
 					if (Hits.currentHits >= 6) {
 						StartCoroutine (WaitForLevelComplete ());
+					} else {
+						StartCoroutine (WaitForLevelFail ());
 					}
 
 				} else {
@@ -82,6 +86,10 @@ public class Skeeting : MonoBehaviour {
 	//If level is complete, wait a second before popping the level complete menu
 	IEnumerator WaitForLevelComplete () {
 		yield return new WaitForSeconds (1f);
+		// Hits may have completed the level in this same frame, and it scores only once.
+		if (levelComplete.activeSelf) {
+			yield break;
+		}
 		// WaitForSeconds runs on scaled time, so timeScale is zeroed only after the wait; zeroing
 		// it first would stall the coroutine.
 		Time.timeScale = 0f;

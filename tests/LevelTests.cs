@@ -53,7 +53,8 @@ public class LevelTests
     [Fact]
     public void SpentRoundsEndLevelThreeByItsPassMark()
     {
-        foreach ((int hits, string panel) in new[] { (7, "LevelComplete"), (6, "LevelFailed") })
+        // Ten hits with the last round spent in the same frame are scored once.
+        foreach ((int hits, string panel, int score) in new[] { (10, "LevelComplete", 3000), (7, "LevelComplete", 1000), (6, "LevelFailed", 0) })
         {
             Mission(3);
             Hit(hits);
@@ -63,6 +64,7 @@ public class LevelTests
             }
             Wait(2.1f);
             Assert.NotNull(Find(panel));
+            Assert.Equal(score, Pref("TotalScore"));
         }
     }
 
@@ -81,6 +83,16 @@ public class LevelTests
         Wait(1.1f);
         Assert.NotNull(Find("LevelComplete"));
         Assert.Equal(("ThreeStar", "3000", 3), (Sprite("Stars"), Text("LevelScoreText"), Pref("Level2")));
+
+        // 35 with the last round spent completes and scores once.
+        Mission(2);
+        for (int i = 0; i < 6; i++)
+        {
+            Assert.True(Player.Fire());
+        }
+        Player.Score(35);
+        Wait(2.1f);
+        Assert.Equal(3000, Pref("TotalScore"));
     }
 
     [Fact]

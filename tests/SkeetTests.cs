@@ -22,10 +22,24 @@ public class SkeetTests
         Wait(7f);
         Assert.NotNull(Find("LevelComplete"));
         Assert.Equal("OneStar", Sprite("Stars"));
+
+        Mission(6);
+        Hit(2);
+        Wait(5 * 7f + 1.2f);
+        Assert.NotNull(Find("LevelFailed"));
+
+        // The fifth hit a second before the last skeet goes: Hits and Skeeting complete in one
+        // frame, and the level is scored once.
+        Mission(6);
+        Hit(4);
+        Wait(33.96f);
+        Hit(1);
+        Wait(5f);
+        Assert.Equal(3000, Pref("TotalScore"));
     }
 
     [Fact]
-    public void SecondSkeetLevelCompletesAtSixOfEight()
+    public void SecondSkeetLevelCompletesAtSixOfEightAndFailsBelow()
     {
         Mission(11);
         Hit(6);
@@ -38,6 +52,7 @@ public class SkeetTests
         Hit(5);
         Wait(8 * 7f + 1.5f);
         Assert.Null(Find("LevelComplete"));
+        Assert.NotNull(Find("LevelFailed"));
     }
 
     [Fact]

@@ -219,7 +219,7 @@ namespace UnityEngine
     // Keys and axes are set by the host; there is no touch screen.
     public static class Input
     {
-        public static bool GetKey(KeyCode key)
+        public static bool GetKeyDown(KeyCode key)
         {
             return EngineHost.keys.Contains(key.ToString());
         }
