@@ -42,10 +42,7 @@ public class TimeCounter : MonoBehaviour {
 		SetLevelTime (PlayerPrefs.GetInt ("LevelId"));
 
 		//Splits counter start text into minutes and seconds string for time split countdown
-		string text = null;
-		string[] _time = null;
-		text = timeText.text;
-		_time = text.Split (':');
+		string[] _time = timeText.text.Split (':');
 		minutesString = _time [0];
 		secondsString = _time [1];
 	}
