@@ -18,7 +18,7 @@ public class WeaponSelection : MonoBehaviour {
 	public Text score;
 
 	//Indicates the locked item the unlock popup was opened for
-	private string setItemToUnlock;
+	private string itemToUnlock;
 
 	//Handle to purchase handler which purchases iab types
 	public PurchaseHandler purchaseHandler;
@@ -144,14 +144,14 @@ public class WeaponSelection : MonoBehaviour {
 	public void OnBackArrow (GameObject backArrow) {
 		// The popup is the back arrow's parent, so hiding the parent closes it.
 		backArrow.transform.parent.gameObject.SetActive (false);
-		setItemToUnlock = null;
+		itemToUnlock = null;
 	}
 
 	//Unlock items via yes button
 	public void OnYes () {
 		// Unlocks the weapon the popup was opened for: the shotgun costs 24000 points and the rifle
 		// 33000. With fewer points, the enoughPoints popup shows and nothing is spent.
-		if (setItemToUnlock.Contains ("ShotGun")) {
+		if (itemToUnlock.Contains ("ShotGun")) {
 			if (PlayerPrefs.GetInt ("TotalScore", 0) >= 24000) {
 				PlayerPrefs.SetInt ("UnlockShotGun", 1);
 
@@ -164,7 +164,7 @@ public class WeaponSelection : MonoBehaviour {
 				enoughPoints.SetActive (true);
 			}
 
-		} else if (setItemToUnlock.Contains ("Rifle")) {
+		} else if (itemToUnlock.Contains ("Rifle")) {
 			if (PlayerPrefs.GetInt ("TotalScore", 0) >= 33000) {
 				PlayerPrefs.SetInt ("UnlockRifle", 1);
 
@@ -214,6 +214,6 @@ public class WeaponSelection : MonoBehaviour {
 
 	//Set item to unlock
 	void SetItemToUnlock (string itemName) {
-		setItemToUnlock = itemName;
+		itemToUnlock = itemName;
 	}
 }
