@@ -221,7 +221,7 @@ namespace UnityEngine
     {
         public static bool GetKeyDown(KeyCode key)
         {
-            return EngineHost.keys.Contains(key.ToString());
+            return GetKeyDown(key.ToString());
         }
 
         public static bool GetKeyDown(string name)
